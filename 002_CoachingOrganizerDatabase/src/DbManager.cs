@@ -20,8 +20,9 @@ namespace CoachingOrganizer.Database
 		public DbManager()
 		{
 			// On Android the Personal folder is the app's private files folder, so the file
-			// survives restarts.
-			var path = Environment.GetFolderPath(Environment.SpecialFolder.Personal);
+			// survives restarts. Elsewhere it may not exist yet (HOME/Documents on Linux), so it is
+			// created rather than left empty, which would put the file in the working folder.
+			var path = Environment.GetFolderPath(Environment.SpecialFolder.Personal, Environment.SpecialFolderOption.Create);
 			_context = new SQLiteConnection(Path.Combine(path, "coaching.db"));
 
 			// CreateTable only creates a missing table and adds missing columns, so this is

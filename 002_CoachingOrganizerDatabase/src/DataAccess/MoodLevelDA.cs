@@ -18,7 +18,7 @@ namespace CoachingOrganizer.Database.DataAccess
 		public DateTime Finish { get; set; }
 
 		/// <summary>
-		/// This column is never written by MoodLevelDAL, so it keeps its default of 0.
+		/// The length of one reading slot in minutes, written by MoodLevelDAL.
 		/// </summary>
 		public double PeriodMinutes { get; set; }
 	}

@@ -8,7 +8,7 @@ namespace CoachingOrganizer.Database.DataAccessLayer.Tools.EmotionsPack
 	/// <summary>
 	/// Emotions tool that keeps trace items in one list per known emotion.
 	/// </summary>
-	public class EmotionsPackDAL : ToolDALBase
+	public partial class EmotionsPackDAL : ToolDALBase
 	{
 		private EmotionsPackDA _da;
 		private readonly List<EmotionTraceItemDAL> _surpriseTraceItems = new List<EmotionTraceItemDAL>();
@@ -43,22 +43,21 @@ namespace CoachingOrganizer.Database.DataAccessLayer.Tools.EmotionsPack
 
 
 		/// <summary>
-		/// Name is never set, so the pack row keeps a null Name.
+		/// Keeps the new record as the backing row, which Save and AddEmotionTraceItem need.
 		/// </summary>
 		public override object CreateNewDA(GoalDA goal)
 		{
 			return _da = new EmotionsPackDA
 			{
 				GoalId = goal.Id,
+				Name = _name
 			};
 		}
 
 
-		/// <summary>
-		/// Only rewrites the existing row, because the pack has no editable fields.
-		/// </summary>
 		public void Save()
 		{
+			_da.Name = _name;
 			_dbManager.Context.InsertOrReplace(_da);
 		}
 
@@ -77,6 +76,7 @@ namespace CoachingOrganizer.Database.DataAccessLayer.Tools.EmotionsPack
 		public void Load(EmotionsPackDA emotionsPack)
 		{
 			_da = emotionsPack;
+			_name = emotionsPack.Name;
 
 			LoadTraceItems();
 		}
@@ -101,8 +101,8 @@ namespace CoachingOrganizer.Database.DataAccessLayer.Tools.EmotionsPack
 
 
 		/// <summary>
-		/// Puts the item in its emotion list and inserts it, so the pack must already have an Id.
-		/// An unknown name throws before anything is inserted.
+		/// Puts the item in its emotion list and in EmotionTraceItems and inserts it, so the pack
+		/// must already have an Id. An unknown name throws before anything is inserted.
 		/// </summary>
 		public void AddEmotionTraceItem(EmotionTraceItemDAL emotionTraceItem)
 		{
@@ -136,6 +136,7 @@ namespace CoachingOrganizer.Database.DataAccessLayer.Tools.EmotionsPack
 					throw new Exception(string.Format("Unexpected emotion name {0} in 'EmotionTraceItemDAL' class", emotionTraceItem.EmotionName));
 			}
 
+			_emotionTraceItems.Add(emotionTraceItem);
 			_dbManager.Context.Insert(emotionTraceItem.CreateNewDA(_da));
 		}
 

@@ -8,7 +8,7 @@ namespace CoachingOrganizer.Database.DataAccessLayer.Tools.MoodLevel
 	/// <summary>
 	/// Mood tracking tool; readings are MoodValueDAL children.
 	/// </summary>
-	public class MoodLevelDAL : ToolDALBase
+	public partial class MoodLevelDAL : ToolDALBase
 	{
 		private MoodLevelDA _da;
 		private readonly List<MoodValueDAL> _values = new List<MoodValueDAL>();
@@ -43,7 +43,8 @@ namespace CoachingOrganizer.Database.DataAccessLayer.Tools.MoodLevel
 
 
 		/// <summary>
-		/// Start and Finish should be set first, since they go into the row that is inserted.
+		/// Start, Finish and Period should be set first, since they go into the row that is
+		/// inserted. The period is stored as minutes, so 1.5 hours becomes 90.
 		/// </summary>
 		public override object CreateNewDA(GoalDA goal)
 		{
@@ -51,7 +52,8 @@ namespace CoachingOrganizer.Database.DataAccessLayer.Tools.MoodLevel
 			{
 				GoalId = goal.Id,
 				Start = _start,
-				Finish = _finish
+				Finish = _finish,
+				PeriodMinutes = _period.TotalMinutes
 			};
 		}
 
@@ -60,6 +62,7 @@ namespace CoachingOrganizer.Database.DataAccessLayer.Tools.MoodLevel
 		{
 			_da.Start = _start;
 			_da.Finish = _finish;
+			_da.PeriodMinutes = _period.TotalMinutes;
 
 			_dbManager.Context.InsertOrReplace(_da);
 		}
@@ -82,6 +85,8 @@ namespace CoachingOrganizer.Database.DataAccessLayer.Tools.MoodLevel
 
 			_start = moodLevel.Start;
 			_finish = moodLevel.Finish;
+			// Turns the stored minutes back into a span, so 90 becomes 1 h 30 min.
+			_period = TimeSpan.FromMinutes(moodLevel.PeriodMinutes);
 
 			LoadValues();
 		}
