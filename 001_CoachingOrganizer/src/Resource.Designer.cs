@@ -48,6 +48,24 @@ namespace CoachingOrganizer
 			// aapt resource value: 0x7f070000
 			public const int ToolsList = 2131099648;
 			
+			// aapt resource value: 0x7f07000a
+			public const int AmigiousEmotionNamesArray = 2131099658;
+			
+			// aapt resource value: 0x7f07000b
+			public const int EmotionGroupsArray = 2131099659;
+			
+			// aapt resource value: 0x7f07000c
+			public const int NegativeEmotionNamesArray = 2131099660;
+			
+			// aapt resource value: 0x7f07000d
+			public const int NeutralEmotionNamesArray = 2131099661;
+			
+			// aapt resource value: 0x7f07000e
+			public const int OthersEmotionNamesArray = 2131099662;
+			
+			// aapt resource value: 0x7f07000f
+			public const int PositiveEmotionNamesArray = 2131099663;
+			
 			static Array()
 			{
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();
@@ -79,6 +97,12 @@ namespace CoachingOrganizer
 			
 			// aapt resource value: 0x7f050001
 			public const int spentmarkcolor = 2130968577;
+			
+			// aapt resource value: 0x7f050002
+			public const int Green = 2130968578;
+			
+			// aapt resource value: 0x7f050003
+			public const int Red = 2130968579;
 			
 			static Color()
 			{
@@ -454,6 +478,222 @@ namespace CoachingOrganizer
 			// aapt resource value: 0x7f0a001d
 			public const int toolSpinner = 2131165213;
 			
+			// aapt resource value: 0x7f0a0073
+			public const int AddGoalButton = 2131165299;
+			
+			// aapt resource value: 0x7f0a0074
+			public const int addOccasionalIncomeButton = 2131165300;
+			
+			// aapt resource value: 0x7f0a0075
+			public const int addOccasionalSpentButton = 2131165301;
+			
+			// aapt resource value: 0x7f0a0076
+			public const int addStableIncomeButton = 2131165302;
+			
+			// aapt resource value: 0x7f0a0077
+			public const int addStableSpentButton = 2131165303;
+			
+			// aapt resource value: 0x7f0a0078
+			public const int CameraNameTextView = 2131165304;
+			
+			// aapt resource value: 0x7f0a0079
+			public const int camerasSpinner = 2131165305;
+			
+			// aapt resource value: 0x7f0a007a
+			public const int cameraSurfaceView = 2131165306;
+			
+			// aapt resource value: 0x7f0a007b
+			public const int dayTextView = 2131165307;
+			
+			// aapt resource value: 0x7f0a007c
+			public const int deleteButton = 2131165308;
+			
+			// aapt resource value: 0x7f0a007d
+			public const int deleteEmotionTraceItemButton = 2131165309;
+			
+			// aapt resource value: 0x7f0a007e
+			public const int EmotionGroupNameTextView = 2131165310;
+			
+			// aapt resource value: 0x7f0a007f
+			public const int EmotionNameTextView = 2131165311;
+			
+			// aapt resource value: 0x7f0a0080
+			public const int emotionsGridLayout = 2131165312;
+			
+			// aapt resource value: 0x7f0a0081
+			public const int emotionsPackDetailsTabHost = 2131165313;
+			
+			// aapt resource value: 0x7f0a0082
+			public const int emotionsTraceGridLayout = 2131165314;
+			
+			// aapt resource value: 0x7f0a0083
+			public const int emotionTraceEmotionNameTextView = 2131165315;
+			
+			// aapt resource value: 0x7f0a0084
+			public const int goalDescriptionEditText = 2131165316;
+			
+			// aapt resource value: 0x7f0a0085
+			public const int goalDescriptionViewGroup = 2131165317;
+			
+			// aapt resource value: 0x7f0a0086
+			public const int goalDetailsTabHost = 2131165318;
+			
+			// aapt resource value: 0x7f0a0087
+			public const int goalExpectedResultVolumeEditText = 2131165319;
+			
+			// aapt resource value: 0x7f0a0088
+			public const int GoalsListView = 2131165320;
+			
+			// aapt resource value: 0x7f0a0089
+			public const int goalToolsViewGroup = 2131165321;
+			
+			// aapt resource value: 0x7f0a008a
+			public const int incomesReportListView = 2131165322;
+			
+			// aapt resource value: 0x7f0a008b
+			public const int incomesTabHost = 2131165323;
+			
+			// aapt resource value: 0x7f0a008c
+			public const int incomesTextView = 2131165324;
+			
+			// aapt resource value: 0x7f0a008d
+			public const int incomesViewGridLayout = 2131165325;
+			
+			// aapt resource value: 0x7f0a008e
+			public const int moneyCalculationDetailsTabHost = 2131165326;
+			
+			// aapt resource value: 0x7f0a008f
+			public const int moneyCalculationGoalGridLayout = 2131165327;
+			
+			// aapt resource value: 0x7f0a0090
+			public const int MoneyFlowItemNameSuggestionListItemNameSuggestionTextView = 2131165328;
+			
+			// aapt resource value: 0x7f0a0091
+			public const int MoodChartImageView = 2131165329;
+			
+			// aapt resource value: 0x7f0a0092
+			public const int MoodChartTab = 2131165330;
+			
+			// aapt resource value: 0x7f0a0093
+			public const int MoodDaysSpinner = 2131165331;
+			
+			// aapt resource value: 0x7f0a0094
+			public const int MoodDetailsLinearLayout = 2131165332;
+			
+			// aapt resource value: 0x7f0a0095
+			public const int MoodLevelTabsLinearLayout = 2131165333;
+			
+			// aapt resource value: 0x7f0a0096
+			public const int MoodSaveButton = 2131165334;
+			
+			// aapt resource value: 0x7f0a0097
+			public const int MoodTabHost = 2131165335;
+			
+			// aapt resource value: 0x7f0a0098
+			public const int moodTime = 2131165336;
+			
+			// aapt resource value: 0x7f0a0099
+			public const int MoodValuesListView = 2131165337;
+			
+			// aapt resource value: 0x7f0a009a
+			public const int NavigationExpList = 2131165338;
+			
+			// aapt resource value: 0x7f0a009b
+			public const int NewGoalText = 2131165339;
+			
+			// aapt resource value: 0x7f0a009c
+			public const int OccasionalMoneyFlowItemForSpentsListItemDatePicker = 2131165340;
+			
+			// aapt resource value: 0x7f0a009d
+			public const int OccasionalMoneyFlowItemForSpentsListItemRemoveButton = 2131165341;
+			
+			// aapt resource value: 0x7f0a009e
+			public const int OccasionalMoneyFlowItemForSpentsListItemTimePicker = 2131165342;
+			
+			// aapt resource value: 0x7f0a009f
+			public const int OccasionalMoneyFlowItemListItemAmountEditText = 2131165343;
+			
+			// aapt resource value: 0x7f0a00a0
+			public const int OccasionalMoneyFlowItemListItemDatePicker = 2131165344;
+			
+			// aapt resource value: 0x7f0a00a1
+			public const int OccasionalMoneyFlowItemListItemNameEditText = 2131165345;
+			
+			// aapt resource value: 0x7f0a00a2
+			public const int OccasionalMoneyFlowItemListItemRemoveButton = 2131165346;
+			
+			// aapt resource value: 0x7f0a00a3
+			public const int OccasionalMoneyFlowItemListItemTimePicker = 2131165347;
+			
+			// aapt resource value: 0x7f0a00a4
+			public const int PeriodGroupReportForIncomesListItemAmountTextView = 2131165348;
+			
+			// aapt resource value: 0x7f0a00a5
+			public const int PeriodGroupReportForIncomesListItemNameTextView = 2131165349;
+			
+			// aapt resource value: 0x7f0a00a6
+			public const int PeriodGroupReportForSpentsListItemAmountTextView = 2131165350;
+			
+			// aapt resource value: 0x7f0a00a7
+			public const int PeriodGroupReportForSpentsListItemNameTextView = 2131165351;
+			
+			// aapt resource value: 0x7f0a00a8
+			public const int pickEmotionTraceGridLayout = 2131165352;
+			
+			// aapt resource value: 0x7f0a00a9
+			public const int profitTextView = 2131165353;
+			
+			// aapt resource value: 0x7f0a00aa
+			public const int reportGridLayout = 2131165354;
+			
+			// aapt resource value: 0x7f0a00ab
+			public const int ReportPeriodsListItemPeriodTextView = 2131165355;
+			
+			// aapt resource value: 0x7f0a00ac
+			public const int selectButton = 2131165356;
+			
+			// aapt resource value: 0x7f0a00ad
+			public const int setIncomesDetailsGridLayout = 2131165357;
+			
+			// aapt resource value: 0x7f0a00ae
+			public const int spentsSetIncomesDetailsGridLayout = 2131165358;
+			
+			// aapt resource value: 0x7f0a00af
+			public const int spentsTabHost = 2131165359;
+			
+			// aapt resource value: 0x7f0a00b0
+			public const int spentsTextView = 2131165360;
+			
+			// aapt resource value: 0x7f0a00b1
+			public const int spentsUnsetIncomesDetailsGridLayout = 2131165361;
+			
+			// aapt resource value: 0x7f0a00b2
+			public const int spentsViewGridLayout = 2131165362;
+			
+			// aapt resource value: 0x7f0a00b3
+			public const int titleTextView = 2131165363;
+			
+			// aapt resource value: 0x7f0a00b4
+			public const int toolsListView = 2131165364;
+			
+			// aapt resource value: 0x7f0a00b5
+			public const int toolsSpinner = 2131165365;
+			
+			// aapt resource value: 0x7f0a00b6
+			public const int TraceImageView = 2131165366;
+			
+			// aapt resource value: 0x7f0a00b7
+			public const int trashButton = 2131165367;
+			
+			// aapt resource value: 0x7f0a00b8
+			public const int unsetIncomesDetailsGridLayout = 2131165368;
+			
+			// aapt resource value: 0x7f0a00b9
+			public const int updateButton = 2131165369;
+			
+			// aapt resource value: 0x7f0a00ba
+			public const int updateGoalButton = 2131165370;
+			
 			static Id()
 			{
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();
@@ -544,6 +784,81 @@ namespace CoachingOrganizer
 			
 			// aapt resource value: 0x7f030019
 			public const int StableSpentsItemLayout = 2130903065;
+			
+			// aapt resource value: 0x7f03001a
+			public const int EmotionsPackChildItem = 2130903066;
+			
+			// aapt resource value: 0x7f03001b
+			public const int EmotionsPackDetails = 2130903067;
+			
+			// aapt resource value: 0x7f03001c
+			public const int EmotionsPackGroupItem = 2130903068;
+			
+			// aapt resource value: 0x7f03001d
+			public const int EmotionsPackToolItem = 2130903069;
+			
+			// aapt resource value: 0x7f03001e
+			public const int EmotionsTraceCameraItem = 2130903070;
+			
+			// aapt resource value: 0x7f03001f
+			public const int EmotionsTraceGalleryItem = 2130903071;
+			
+			// aapt resource value: 0x7f030020
+			public const int GoalDetails = 2130903072;
+			
+			// aapt resource value: 0x7f030021
+			public const int GoalItem = 2130903073;
+			
+			// aapt resource value: 0x7f030022
+			public const int MoneyCalculationDetails = 2130903074;
+			
+			// aapt resource value: 0x7f030023
+			public const int MoneyCalculationToolItem = 2130903075;
+			
+			// aapt resource value: 0x7f030024
+			public const int MoneyFlowItemNameSuggestionListItem = 2130903076;
+			
+			// aapt resource value: 0x7f030025
+			public const int MoodLevelMainLayout = 2130903077;
+			
+			// aapt resource value: 0x7f030026
+			public const int MoodLevelTodayDayItem = 2130903078;
+			
+			// aapt resource value: 0x7f030027
+			public const int MoodLevelToolItem = 2130903079;
+			
+			// aapt resource value: 0x7f030028
+			public const int MoodValuesLayout = 2130903080;
+			
+			// aapt resource value: 0x7f030029
+			public const int NavigationMainLayout = 2130903081;
+			
+			// aapt resource value: 0x7f03002a
+			public const int NavigationPeriodGoalLayout = 2130903082;
+			
+			// aapt resource value: 0x7f03002b
+			public const int NavigationPeriodLayout = 2130903083;
+			
+			// aapt resource value: 0x7f03002c
+			public const int OccasionalMoneyFlowItemForSpentsListItem = 2130903084;
+			
+			// aapt resource value: 0x7f03002d
+			public const int OccasionalMoneyFlowItemListItem = 2130903085;
+			
+			// aapt resource value: 0x7f03002e
+			public const int PeriodGroupReportForIncomesListItem = 2130903086;
+			
+			// aapt resource value: 0x7f03002f
+			public const int PeriodGroupReportForSpentsListItem = 2130903087;
+			
+			// aapt resource value: 0x7f030030
+			public const int PeriodReportListItem = 2130903088;
+			
+			// aapt resource value: 0x7f030031
+			public const int StableMoneyFlowIItem = 2130903089;
+			
+			// aapt resource value: 0x7f030032
+			public const int StableMoneyFlowItem = 2130903090;
 			
 			static Layout()
 			{
@@ -662,6 +977,57 @@ namespace CoachingOrganizer
 			
 			// aapt resource value: 0x7f040015
 			public const int StableIncomesOrSpents = 2131034133;
+			
+			// aapt resource value: 0x7f040023
+			public const int camera_front = 2131034147;
+			
+			// aapt resource value: 0x7f040024
+			public const int camera_item_template = 2131034148;
+			
+			// aapt resource value: 0x7f040025
+			public const int camera_main = 2131034149;
+			
+			// aapt resource value: 0x7f040026
+			public const int MoodLevelChartTabText = 2131034150;
+			
+			// aapt resource value: 0x7f040027
+			public const int MoodLevelDetailsTabText = 2131034151;
+			
+			// aapt resource value: 0x7f040028
+			public const int StringCannotSnapshotCamera = 2131034152;
+			
+			// aapt resource value: 0x7f040029
+			public const int StringCreateEmotionTrace = 2131034153;
+			
+			// aapt resource value: 0x7f04002a
+			public const int StringEmotions = 2131034154;
+			
+			// aapt resource value: 0x7f04002b
+			public const int StringEmotionTrace = 2131034155;
+			
+			// aapt resource value: 0x7f04002c
+			public const int StringGoal = 2131034156;
+			
+			// aapt resource value: 0x7f04002d
+			public const int StringIncomes = 2131034157;
+			
+			// aapt resource value: 0x7f04002e
+			public const int StringNoSelectedEmotionToSave = 2131034158;
+			
+			// aapt resource value: 0x7f04002f
+			public const int StringOccasionalIncome = 2131034159;
+			
+			// aapt resource value: 0x7f040030
+			public const int StringReport = 2131034160;
+			
+			// aapt resource value: 0x7f040031
+			public const int StringSpents = 2131034161;
+			
+			// aapt resource value: 0x7f040032
+			public const int StringStableIncome = 2131034162;
+			
+			// aapt resource value: 0x7f040033
+			public const int StringTools = 2131034163;
 			
 			static String()
 			{
