@@ -130,10 +130,7 @@ namespace Android.App
                 return text.AppendLine("(no screen left)").ToString();
             text.AppendLine("== " + Screen.GetType().Name);
             if (Screen.Content != null)
-            {
-                var hidden = new HashSet<View>(Screen.Content.All().OfType<TabHost>().SelectMany(t => t.HiddenTabs));
-                Render(text, Screen.Content, 0, string.Empty, hidden);
-            }
+                Render(text, Screen.Content, 0, string.Empty, HiddenTabs());
             return text.ToString();
         }
 
@@ -246,10 +243,21 @@ namespace Android.App
                 action();
         }
 
+        HashSet<View> HiddenTabs()
+        {
+            return new HashSet<View>(Screen.Content.All().OfType<TabHost>().SelectMany(t => t.HiddenTabs));
+        }
+
+        static IEnumerable<View> Shown(View view, HashSet<View> hidden)
+        {
+            return hidden.Contains(view) ? Enumerable.Empty<View>() : new[] { view }.Concat(view.Children.SelectMany(c => Shown(c, hidden)));
+        }
+
         /// <summary>
-        /// Waits briefly for work still under way, then lays the screen out: every view gets the
-        /// screen's size, surfaces are created, and each spinner that has not reported a selection
-        /// yet reports its current one.
+        /// Waits briefly for work still under way, then lays the screen out: every view shown (not
+        /// in a tab that is not current, as those are gone from the layout) gets the screen's size,
+        /// surfaces are created, and each spinner that has not reported a selection yet reports its
+        /// current one.
         /// </summary>
         void Settle()
         {
@@ -263,7 +271,7 @@ namespace Android.App
             Drain();
             for (var pass = 0; Screen != null && Screen.Content != null && pass < 1000; pass++)
             {
-                var views = Screen.Content.All().ToList();
+                var views = Shown(Screen.Content, HiddenTabs()).ToList();
                 foreach (var view in views)
                 {
                     view.Width = ScreenWidth;
