@@ -13,14 +13,14 @@ namespace CoachingOrganizer.Tests
         /// <summary>
         /// A goal screen with one tool of the given position in the tools spinner, opened.
         /// </summary>
-        static Phone OnToolScreen(int tool)
+        internal static Phone OnToolScreen(int tool)
         {
             var phone = Phone.OnGoalScreen();
             phone.Run("tab goalDetailsTabHost 1", "pick toolsSpinner " + tool, "tap addToolButton", "tap toolsListView 0");
             return phone;
         }
 
-        static Phone ReopenTool(Phone phone)
+        internal static Phone ReopenTool(Phone phone)
         {
             phone.Restart().Run("tap periodsListView 0 detailsButton", "tap GoalsListView 0 selectButton", "tab goalDetailsTabHost 1", "tap toolsListView 0");
             return phone;

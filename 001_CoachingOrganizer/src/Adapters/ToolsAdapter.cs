@@ -111,6 +111,8 @@ namespace CoachingOrganizer.Adapters
             emotionsPackNameEditText.TextChanged += (sender, e) =>
             {
                 emotionsPackModel.Name = emotionsPackNameEditText.Text;
+                emotionsPackModel.UpdateDAL();
+                emotionsPackModel.SaveToDAL();
             };
         }
         

@@ -118,11 +118,13 @@ namespace CoachingOrganizer.Models
         }
 
         /// <summary>
-        /// Adds to the existing list without clearing it, so calling this twice duplicates every
-        /// tool.
+        /// Loads the stored tools again and replaces the list, so calling this twice holds every
+        /// tool once.
         /// </summary>
         public void PopulateTools()
         {
+            _dal.LoadTools();
+            _tools.Clear();
             foreach (var toolDal in _dal.Tools)
             {
                 _tools.Add(ToolModelBase.Create(toolDal, true));

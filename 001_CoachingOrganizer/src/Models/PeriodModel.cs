@@ -78,12 +78,13 @@ namespace CoachingOrganizer.Models
         }
 
         /// <summary>
-        /// Goals are read from the period record as already held; unlike MainModel.PopulatePeriods
-        /// nothing is loaded first, and repeated calls add duplicates.
+        /// Goals are loaded again from the period record, as in MainModel.PopulatePeriods, and
+        /// replace the ones held, so repeated calls hold each goal once.
         /// </summary>
         public void PopulateGoals()
         {
-
+            _dal.LoadGoals();
+            _goals.Clear();
             foreach (var goalDAL in _dal.Goals)
                 _goals.Add(new GoalModel(goalDAL, true));
         }

@@ -146,10 +146,11 @@ namespace CoachingOrganizer.Database.DataAccessLayer
 
 
 		/// <summary>
-		/// Appends without clearing, so calling it twice lists each tool twice.
+		/// Replaces the tools held with the stored ones.
 		/// </summary>
 		public void LoadTools()
 		{
+			_tools.Clear();
 			// ToArray ends the query before any child loads run their own queries.
 			foreach(var toolDa in _dbManager.Context.Table<MoodLevelDA>().Where(g => g.GoalId == _da.Id).ToArray())
 			{

@@ -117,8 +117,12 @@ namespace CoachingOrganizer.Database.DataAccessLayer
 		}
 
 
+		/// <summary>
+		/// Replaces the goals held with the stored ones.
+		/// </summary>
 		public void LoadGoals()
 		{
+			_goals.Clear();
 			foreach(var goalDa in _dbManager.Context.Table<GoalDA>().Where(g => g.PeriodId == _da.Id).ToArray())
 			{
 				var goal = new GoalDAL(_dbManager);

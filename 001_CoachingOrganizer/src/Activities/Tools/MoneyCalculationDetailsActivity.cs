@@ -94,6 +94,9 @@ namespace CoachingOrganizer.Activities.Tools
             // Hook model to spents tab
             HookModelToSpentsTab();
 
+            // All four lists have subscribed, so each shows its stored items
+            _model.PopulateMoneyFlowItems();
+
             // hook model to results tab
             HookModelToResultsTab();
         }

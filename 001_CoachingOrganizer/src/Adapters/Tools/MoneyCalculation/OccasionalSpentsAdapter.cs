@@ -28,8 +28,8 @@ namespace CoachingOrganizer.Adapters.Tools.MoneyCalculation
 		private readonly MoneyCalculationModel _model;
 
 		/// <summary>
-		/// Filled only from collection change events, so spendings present before construction are
-		/// not listed.
+		/// Filled from collection change events; the screen populates the items after this adapter
+		/// subscribes.
 		/// </summary>
 		private readonly List<OccasionalMoneyFlowItemModel> _items = new List<OccasionalMoneyFlowItemModel>();
 

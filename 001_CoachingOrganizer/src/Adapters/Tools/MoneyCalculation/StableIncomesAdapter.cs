@@ -21,10 +21,9 @@ namespace CoachingOrganizer.Adapters.Tools.MoneyCalculation
         {
             _context = context;
             _model = model;
-            // Subscribes before populating so the Add events raised while populating reach _items;
-            // the other order would leave the list empty.
+            // Subscribes before the screen populates the items, so the Add events raised while
+            // populating reach _items.
             model.Incomes.StableMoneyFlowItemsCollectionChanged += Incomes_StableMoneyFlowItemsCollectionChanged;
-            model.PopulateMoneyFlowItems();
         }
 
         public override Java.Lang.Object GetItem(int position)

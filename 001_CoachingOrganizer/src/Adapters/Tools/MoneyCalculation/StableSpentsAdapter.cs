@@ -21,8 +21,8 @@ namespace CoachingOrganizer.Adapters.Tools.MoneyCalculation
         {
             _context = context;
             _model = model;
-            // Unlike the incomes adapter this constructor does not call PopulateMoneyFlowItems, so
-            // rows appear only for items added after subscription.
+            // Subscribes before the screen populates the items, so stored items reach _items through
+            // the Add events.
             model.Spents.StableMoneyFlowItemsCollectionChanged += Spents_StableMoneyFlowItemsCollectionChanged;
         }
 

@@ -99,6 +99,7 @@ namespace CoachingOrganizer.Models.Tools.EmotionsPack
         public void PopulateEmotionTraceItems()
         {
             _dal.LoadEmotionTraceItems();
+            _emotionTraceItems.Clear();
 
             // Groups items by EmotionName; items sharing a name, for example three under one name,
             // land under one emotion model.

@@ -85,10 +85,12 @@ namespace CoachingOrganizer.Models.Tools.MoneyCalculation
         }
     
         /// <summary>
-        /// Not called by the constructor; calling it twice duplicates items.
+        /// Not called by the constructor; each call reloads the stored items, so a second call
+        /// lists each item once.
         /// </summary>
         public void PopulateMoneyFlowItems()
         {
+            _dal.LoadValues();
             _incomes.PopulateMoneyFlowItems();
             _spents.PopulateMoneyFlowItems();
         }

@@ -113,11 +113,14 @@ namespace CoachingOrganizer.Models.Tools.MoneyCalculation
         }
 
         /// <summary>
-        /// Adds to the existing collections without clearing them, so a second call duplicates
-        /// every item. ToArray snapshots the DAL list before models are built from it.
+        /// Replaces the collections' items, so a second call lists every item once. ToArray
+        /// snapshots the DAL list before models are built from it.
         /// </summary>
         public void PopulateMoneyFlowItems()
         {
+            _stableItems.Clear();
+            _occasionalItems.Clear();
+
             foreach (
                 var daL in
                     _dal.StableItems.Where(i => i.Sign == Sign)
@@ -136,8 +139,8 @@ namespace CoachingOrganizer.Models.Tools.MoneyCalculation
         }
 
         /// <summary>
-        /// The DAL item is named and registered before the model is added, so CollectionChanged
-        /// handlers see an item already present in the DAL.
+        /// The DAL item is named, registered and saved before the model is added, so
+        /// CollectionChanged handlers see an item already stored with its name and sign.
         /// </summary>
         public void AddNewStableMoneyFlowItem(string name)
         {
@@ -148,6 +151,7 @@ namespace CoachingOrganizer.Models.Tools.MoneyCalculation
             };
             dal.Name = name;
             _dal.AddStableItem(dal);
+            dal.Save();
             StableItems.Add(model);
         }
 
@@ -160,6 +164,7 @@ namespace CoachingOrganizer.Models.Tools.MoneyCalculation
             };
             dal.Name = name;
             _dal.AddOccasionalItem(dal);
+            dal.Save();
             OccasionalItems.Add(model);
         }
 

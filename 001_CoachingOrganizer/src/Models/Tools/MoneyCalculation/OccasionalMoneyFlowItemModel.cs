@@ -80,6 +80,7 @@ namespace CoachingOrganizer.Models.Tools.MoneyCalculation
 
         public void SaveToDAL()
         {
+            UpdateDAL();
             _dal.Save();
         }
 

@@ -92,6 +92,7 @@ namespace CoachingOrganizer.Models.Tools.MoneyCalculation
 
         public void SaveToDAL()
         {
+            UpdateDAL();
             _dal.Save();
         }
 

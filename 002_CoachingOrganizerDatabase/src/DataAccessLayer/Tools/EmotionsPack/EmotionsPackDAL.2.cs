@@ -20,11 +20,12 @@ namespace CoachingOrganizer.Database.DataAccessLayer.Tools.EmotionsPack
         readonly List<EmotionTraceItemDAL> _emotionTraceItems = new List<EmotionTraceItemDAL>();
 
         /// <summary>
-        /// Appends without clearing, so a second call repeats every item. Each item is built from
-        /// its stored emotion name before it loads the rest of its row.
+        /// Replaces the list, so a second call lists every item once. Each item is built from its
+        /// stored emotion name before it loads the rest of its row.
         /// </summary>
         public void LoadEmotionTraceItems()
         {
+            _emotionTraceItems.Clear();
             foreach (EmotionTraceItemDA valueDa
                      in _dbManager.Context.Table<EmotionTraceItemDA>().Where(g => g.EmotionsPackId == _da.Id).ToArray())
             {

@@ -132,10 +132,13 @@ namespace CoachingOrganizer.Database.DataAccessLayer.Tools.MoneyCalculation
 
 
 		/// <summary>
-		/// Loads regular items first and then one-off ones; each call appends again.
+		/// Loads regular items first and then one-off ones; each call replaces the lists.
 		/// </summary>
 		public void LoadValues()
 		{
+			_stableItems.Clear();
+			_occasionalItems.Clear();
+
 			foreach(var moodLevelDa in _dbManager.Context.Table<StableMoneyFlowItemDA>().Where(g => g.MoneyCalculationId == _da.Id).ToArray())
 			{
 				var moodLevel = new StableMoneyFlowItemDAL(_dbManager);
