@@ -40,6 +40,17 @@ namespace CoachingOrganizer.Activities
             HookModel();
         }
 
+        protected override void OnDestroy()
+        {
+            base.OnDestroy();
+
+            // A closed screen no longer opens tool screens
+            if (_model != null)
+            {
+                _model.CurrentToolChanged -= Model_CurrentToolChanged;
+            }
+        }
+
         /// <summary>
         /// Child tool screens call this through the handle passed in "Upper". It gives null when
         /// this screen has no goal.

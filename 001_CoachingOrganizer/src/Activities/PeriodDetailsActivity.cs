@@ -34,6 +34,15 @@ namespace CoachingOrganizer.Activities
             HookModel();
         }
 
+        protected override void OnDestroy ()
+        {
+            base.OnDestroy ();
+
+            // A closed screen no longer opens goal screens
+            if(_model != null)
+                _model.CurrentGoalChanged -= Model_CurrentGoalChanged;
+        }
+
         /// <summary>
         /// Read by GoalDetailsActivity through the handle passed in Model_CurrentGoalChanged; null
         /// when no period was received.

@@ -19,6 +19,10 @@ namespace CoachingOrganizer.Adapters
             _context = context;
             _model = model;
             _model.PeriodsCollectionChanged += Model_PeriodsCollectionChanged;
+
+            // Each period's goals are loaded, as its own screen may not have been opened yet
+            foreach(var p in _model.Periods)
+                p.PopulateGoals();
         }
 
         #region implemented abstract members of BaseExpandableListAdapter
@@ -38,7 +42,9 @@ namespace CoachingOrganizer.Adapters
         {
             // A fresh row is inflated each call and convertView is ignored, so rows are never
             // recycled.
-            return _context.LayoutInflater.Inflate(Resource.Layout.NavigationPeriodGoalLayout, parent, false);
+            var view = _context.LayoutInflater.Inflate(Resource.Layout.NavigationPeriodGoalLayout, parent, false);
+            view.FindViewById<TextView>(Resource.Id.goalTitleTextView).Text = _model.Periods.ElementAt(groupPosition).Goals.ElementAt(childPosition).Title;
+            return view;
         }
 
         public override int GetChildrenCount (int groupPosition)
@@ -62,7 +68,10 @@ namespace CoachingOrganizer.Adapters
 
         public override Android.Views.View GetGroupView (int groupPosition, bool isExpanded, Android.Views.View convertView, Android.Views.ViewGroup parent)
         {
-            return _context.LayoutInflater.Inflate(Resource.Layout.NavigationPeriodLayout, parent, false);
+            var view = _context.LayoutInflater.Inflate(Resource.Layout.NavigationPeriodLayout, parent, false);
+            var period = _model.Periods.ElementAt(groupPosition);
+            view.FindViewById<TextView>(Resource.Id.periodTextView).Text = string.Format("{0:d} - {1:d}", period.StartDate, period.FinishDate);
+            return view;
         }
 
         public override int GroupCount

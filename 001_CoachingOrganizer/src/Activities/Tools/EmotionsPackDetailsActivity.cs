@@ -108,6 +108,10 @@ namespace CoachingOrganizer.Activities.Tools
             {
                 var camerasSpinner = FindViewById<Spinner>(Resource.Id.camerasSpinner);
                 camerasSpinner.Adapter = new CamerasAdapter(this, _model.EmotionsTrace);
+                camerasSpinner.ItemSelected += (object sender, AdapterView.ItemSelectedEventArgs e) =>
+                {
+                    _model.EmotionsTrace.SelectedCameraIndex = camerasSpinner.SelectedItemPosition;
+                };
 
                 var saveEmotionTraceButton = FindViewById<Button>(Resource.Id.saveEmotionTraceButton);
                 saveEmotionTraceButton.Click += SaveEmotionTraceButton_Click;
@@ -122,9 +126,12 @@ namespace CoachingOrganizer.Activities.Tools
                 var deleteEmotionTraceItemButton = FindViewById<Button>(Resource.Id.deleteEmotionTraceItemButton);
                 deleteEmotionTraceItemButton.Click += (object sender, EventArgs e) =>
                     {
-                        // With nothing selected the gallery position is -1, and ElementAtOrDefault
-                        // then gives null, so the click does nothing.
-                        var emotionTraceItem = _model.EmotionTraceItems.ElementAtOrDefault(emotionsPackGallery.SelectedItemPosition);
+                        // The gallery lists the selected emotion's traces, so its position counts
+                        // among those. With nothing selected the position is -1, and
+                        // ElementAtOrDefault then gives null, so the click does nothing.
+                        var emotionTraceItem = _model.EmotionTraceItems
+                            .Where(i => _model.SelectedEmotion != null && i.EmotionName == _model.SelectedEmotion.EmotionName)
+                            .ElementAtOrDefault(emotionsPackGallery.SelectedItemPosition);
                         if (emotionTraceItem != null)
                         {
                             _model.RemoveEmotionTraceItem(emotionTraceItem);
