@@ -84,17 +84,17 @@ namespace Android.Content.Res
 
         public string GetString(int id)
         {
-            return Value("string", id).Value;
+            return Entry("string", id).Value;
         }
 
         public string[] GetStringArray(int id)
         {
-            return Value("string-array", id).Elements("item").Select(i => i.Value).ToArray();
+            return Entry("string-array", id).Elements("item").Select(i => i.Value).ToArray();
         }
 
         public Graphics.Color GetColor(int id)
         {
-            return Graphics.Color.ParseColor(Value("color", id).Value);
+            return Graphics.Color.ParseColor(Entry("color", id).Value);
         }
 
         internal string GetString(string name)
@@ -107,7 +107,7 @@ namespace Android.Content.Res
             return _values["string-array/" + name].Elements("item").Select(i => i.Value).ToArray();
         }
 
-        XElement Value(string kind, int id)
+        XElement Entry(string kind, int id)
         {
             var type = kind == "string-array" ? "Array" : kind == "color" ? "Color" : "String";
             return _values[kind + "/" + Util.AppResource.Name(type, id)];

@@ -43,6 +43,7 @@ namespace CoachingOrganizer.Tests
                 Assert.Equal(SKColors.Red, chart.GetPixel(120, 400 - 3 * 80 + 200));
                 Assert.Equal(SKColors.Black, chart.GetPixel(240, 400 - 3 * 80));
             }
+            File.Delete(file);
 
             ReopenTool(phone);
             Assert.Equal(2, phone.Count("EditText moodValueEditText \"") - phone.Count("EditText moodValueEditText \"\""));
