@@ -101,7 +101,10 @@ namespace Android.App
 
         public T Find<T>(string id) where T : View
         {
-            return (T)Screen.Content.Find(AppResource.Id("Id", id));
+            var view = Screen.Content == null ? null : Screen.Content.Find(AppResource.Id("Id", id));
+            if (view == null)
+                throw new ArgumentException("No view " + id + " on this screen");
+            return (T)view;
         }
 
         /// <summary>
@@ -218,7 +221,7 @@ namespace Android.App
                 view = Row(view, words[1]).Find(AppResource.Id("Id", words[2]));
             words.RemoveRange(0, inRow ? 3 : 1);
             if (view == null)
-                throw new ArgumentException("No such view on this screen");
+                throw new ArgumentException("No such view in that row");
             return view;
         }
 
