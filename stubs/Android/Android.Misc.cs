@@ -84,17 +84,17 @@ namespace Android.Content.Res
 
         public string GetString(int id)
         {
-            return Entry("string", id).Value;
+            return GetString(Util.AppResource.Name("String", id));
         }
 
         public string[] GetStringArray(int id)
         {
-            return Entry("string-array", id).Elements("item").Select(i => i.Value).ToArray();
+            return GetStringArray(Util.AppResource.Name("Array", id));
         }
 
         public Graphics.Color GetColor(int id)
         {
-            return Graphics.Color.ParseColor(Entry("color", id).Value);
+            return Graphics.Color.ParseColor(_values["color/" + Util.AppResource.Name("Color", id)].Value);
         }
 
         internal string GetString(string name)
@@ -105,12 +105,6 @@ namespace Android.Content.Res
         internal string[] GetStringArray(string name)
         {
             return _values["string-array/" + name].Elements("item").Select(i => i.Value).ToArray();
-        }
-
-        XElement Entry(string kind, int id)
-        {
-            var type = kind == "string-array" ? "Array" : kind == "color" ? "Color" : "String";
-            return _values[kind + "/" + Util.AppResource.Name(type, id)];
         }
     }
 }

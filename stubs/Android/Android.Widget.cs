@@ -221,11 +221,8 @@ namespace Android.Widget
             get { return _holder; }
         }
 
-        internal bool Started;
-
         public void Start()
         {
-            Started = true;
         }
 
         /// <summary>
