@@ -34,7 +34,7 @@ namespace CoachingOrganizer.Tests
             Assert.Contains("\"" + DateTime.Today.AddDays(7).ToLongDateString() + "\"", phone.Screen);
             Assert.Contains("ListView MoodValuesListView 24 rows", phone.Screen);
 
-            phone.Run("type MoodValuesListView 9 moodValueEditText 3", "type MoodValuesListView 14 moodValueEditText -2", "tap MoodSaveButton", "tab MoodTabHost 1");
+            phone.Run("pick MoodDaysSpinner 2", "type MoodValuesListView 9 moodValueEditText 3", "type MoodValuesListView 14 moodValueEditText -2", "tap MoodSaveButton", "tab MoodTabHost 1");
             var file = Path.Combine(Path.GetTempPath(), Guid.NewGuid() + ".png");
             phone.Run("save MoodChartImageView " + file);
             using (var chart = SKBitmap.Decode(file))
@@ -43,11 +43,19 @@ namespace CoachingOrganizer.Tests
                 Assert.Equal(SKColors.Red, chart.GetPixel(120, 400 - 3 * 80 + 200));
                 Assert.Equal(SKColors.Black, chart.GetPixel(240, 400 - 3 * 80));
             }
+
+            // 3 changed to 1: the line now starts at 400 - 1 * 80 and falls 40 px per 60 px.
+            phone.Run("tab MoodTabHost 0", "type MoodValuesListView 9 moodValueEditText 1", "tap MoodSaveButton", "tab MoodTabHost 1", "save MoodChartImageView " + file);
+            using (var chart = SKBitmap.Decode(file))
+            {
+                Assert.Equal(SKColors.Red, chart.GetPixel(60, 400 - 1 * 80 + 60));
+                Assert.Equal(SKColors.Black, chart.GetPixel(60, 400 - 3 * 80 + 100));
+            }
             File.Delete(file);
 
-            ReopenTool(phone);
+            ReopenTool(phone).Run("pick MoodDaysSpinner 2");
             Assert.Equal(2, phone.Count("EditText moodValueEditText \"") - phone.Count("EditText moodValueEditText \"\""));
-            Assert.Contains("[9] LinearLayout\n            TextView moodTime \"09:00:00\"\n            EditText moodValueEditText \"3\"", phone.Screen);
+            Assert.Contains("[9] LinearLayout\n            TextView moodTime \"09:00:00\"\n            EditText moodValueEditText \"1\"", phone.Screen);
             Assert.Contains("[14] LinearLayout\n            TextView moodTime \"14:00:00\"\n            EditText moodValueEditText \"-2\"", phone.Screen);
         }
 

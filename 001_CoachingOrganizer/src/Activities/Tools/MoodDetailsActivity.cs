@@ -80,23 +80,39 @@ namespace CoachingOrganizer.Activities.Tools
                 // the selection instead of throwing.
                 _model.SelectedDay = _model.Days.ElementAtOrDefault(moodDaysSpinner.SelectedItemPosition);
             };
-        }
 
-        /// <summary>
-        /// Runs on every selected-day change, and each call adds another Click and TabChanged
-        /// handler, so earlier days' handlers stay attached alongside the new ones.
-        /// </summary>
-        void HookDayCacheModel(Activity activity, MoodDayCacheModel moodDayCacheModel)
-        {
-            var saveButton = activity.FindViewById<Button>(Resource.Id.MoodSaveButton);
+            var saveButton = FindViewById<Button>(Resource.Id.MoodSaveButton);
             saveButton.Click += delegate
             {
                  // The cache is pushed into its data object before being saved; the order matters
-                 // because SaveToDAL persists what UpdateDAL prepared.
-                 moodDayCacheModel.UpdateDAL();
-                 moodDayCacheModel.SaveToDAL();
+                 // because SaveToDAL persists what UpdateDAL prepared. A changed reading does not
+                 // change the collection, so the flag is set here too.
+                 _model.SelectedDay.UpdateDAL();
+                 _model.SelectedDay.SaveToDAL();
+                 _valuesChanged = true;
             };
 
+            var moodChartImageView = FindViewById<ImageView>(Resource.Id.MoodChartImageView);
+            var moodLevelTabsLinearLayout = FindViewById<LinearLayout>(Resource.Id.MoodLevelTabsLinearLayout);
+            moodTabHost.TabChanged += delegate
+            {
+                // Tab index 1 is the chart tab added second above.
+                if(_valuesChanged && moodTabHost.CurrentTab == 1 && _model.SelectedDay != null)
+                {
+                    // The chart is sized from the tab container, which measures zero before
+                    // layout; DrawMoodChart then skips drawing.
+                    DrawMoodChart(moodChartImageView, _model.EnumerateDayValues(_model.SelectedDay.Date.Date).ToArray(), moodLevelTabsLinearLayout.Width, moodLevelTabsLinearLayout.Height);
+                    _valuesChanged = false;
+                }
+            };
+        }
+
+        /// <summary>
+        /// Runs on every selected-day change; Save and the chart tab, hooked once in HookModel,
+        /// act on whichever day is selected then.
+        /// </summary>
+        void HookDayCacheModel(Activity activity, MoodDayCacheModel moodDayCacheModel)
+        {
             var moodValuesListView = activity.FindViewById<ListView>(Resource.Id.MoodValuesListView);
             // The previous day's adapter is disposed before being replaced so it does not outlive
             // the list.
@@ -106,20 +122,7 @@ namespace CoachingOrganizer.Activities.Tools
 
             var moodChartImageView = activity.FindViewById<ImageView>(Resource.Id.MoodChartImageView);
             var moodChartLinearLayout = activity.FindViewById<LinearLayout>(Resource.Id.MoodChartTab);
-            var moodTabHost = FindViewById<TabHost>(Resource.Id.MoodTabHost);
             var moodLevelTabsLinearLayout = FindViewById<LinearLayout>(Resource.Id.MoodLevelTabsLinearLayout);
-
-            moodTabHost.TabChanged += delegate
-            {
-                // Tab index 1 is the chart tab added second in HookModel.
-                if(_valuesChanged && moodTabHost.CurrentTab == 1 && _model.SelectedDay != null)
-                {
-                    // The chart is sized from the tab container, which measures zero before
-                    // layout; DrawMoodChart then skips drawing.
-                    DrawMoodChart(moodChartImageView, _model.EnumerateDayValues(moodDayCacheModel.Date.Date).ToArray(), moodLevelTabsLinearLayout.Width, moodLevelTabsLinearLayout.Height);
-                    _valuesChanged = false;
-                }
-            };
 
             if(_model.SelectedDay != null)
                 DrawMoodChart(moodChartImageView, _model.EnumerateDayValues(moodDayCacheModel.Date.Date).ToArray(), moodLevelTabsLinearLayout.Width, moodLevelTabsLinearLayout.Height);
