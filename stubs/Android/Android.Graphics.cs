@@ -42,6 +42,10 @@ namespace Android.Graphics
         Rgb565 = 4
     }
 
+    /// <summary>
+    /// As on a device, Dispose lets go of the handle only: a view that shows the bitmap keeps
+    /// showing it, and its pixels are freed once nothing holds it.
+    /// </summary>
     public class Bitmap : Java.Lang.Object
     {
         internal SKBitmap Sk;
@@ -82,12 +86,6 @@ namespace Android.Graphics
                 data.SaveTo(stream);
                 return true;
             }
-        }
-
-        protected override void Dispose(bool disposing)
-        {
-            Sk?.Dispose();
-            Sk = null;
         }
     }
 

@@ -74,7 +74,7 @@ namespace CoachingOrganizer.Tests
             phone.Run("tap saveEmotionTraceButton", "type emotionTraceItemNameEditText Traffic", "tap saveEmotionTraceButton", "tab emotionsPackDetailsTabHost 2");
             Assert.Contains("TextView emotionTraceEmotionNameTextView \"Anger\"", phone.Screen);
             Assert.Contains("Gallery emotionsPackGallery selected -1, 2 rows", phone.Screen);
-            Assert.Contains("ImageView TraceImageView bitmap 320x240", phone.Screen);
+            Assert.Equal(2, phone.Count("ImageView TraceImageView bitmap 320x240"));
 
             var main = new MainDAL();
             main.LoadPeriods();
@@ -83,6 +83,7 @@ namespace CoachingOrganizer.Tests
 
             ReopenTool(phone).Run("tap emotionsExpandableListView 1.1", "tab emotionsPackDetailsTabHost 2");
             Assert.Contains("Gallery emotionsPackGallery selected -1, 2 rows", phone.Screen);
+            Assert.Equal(2, phone.Count("ImageView TraceImageView bitmap 320x240"));
             phone.Run("pick emotionsPackGallery 1", "tap deleteEmotionTraceItemButton");
             Assert.Contains("Gallery emotionsPackGallery selected 0, 1 rows", phone.Screen);
         }
