@@ -48,7 +48,7 @@ namespace Android.Graphics
     /// </summary>
     public class Bitmap : Java.Lang.Object
     {
-        internal SKBitmap Sk;
+        internal readonly SKBitmap Sk;
 
         public enum Config
         {

@@ -89,7 +89,7 @@ namespace Android.Widget
 
         internal override string State
         {
-            get { return Bitmap == null || Bitmap.Sk == null ? "no bitmap" : $"bitmap {Bitmap.Width}x{Bitmap.Height}"; }
+            get { return Bitmap == null ? "no bitmap" : $"bitmap {Bitmap.Width}x{Bitmap.Height}"; }
         }
     }
 
