@@ -1,5 +1,8 @@
 // Stand-in for Android.Hardware (Mono.Android). The camera is a device, so this is a plain
-// stand-in: two cameras (0 back, 1 front) whose snapshot is a picture drawn here.
+// stand-in: two cameras (0 back, 1 front) whose snapshot is a picture drawn here. As on a device,
+// a camera is held by one instance until released, and it takes pictures and focuses only while
+// its preview runs, which a picture stops.
+using System;
 using Android.App;
 using Android.Views;
 using SkiaSharp;
@@ -9,6 +12,8 @@ namespace Android.Hardware
     public class Camera : Java.Lang.Object
     {
         readonly int _cameraId;
+        bool _previewing;
+        bool _released;
 
         Camera(int cameraId)
         {
@@ -19,6 +24,8 @@ namespace Android.Hardware
 
         public static Camera Open(int cameraId)
         {
+            if (!Device.Current.Cameras.Add(cameraId))
+                throw new InvalidOperationException("Fail to connect to camera service");
             return new Camera(cameraId);
         }
 
@@ -48,22 +55,39 @@ namespace Android.Hardware
 
         public void AutoFocus(IAutoFocusCallback callback)
         {
+            Check(true);
         }
 
         public void SetPreviewDisplay(ISurfaceHolder holder)
         {
+            Check(false);
         }
 
         public void StartPreview()
         {
+            Check(false);
+            _previewing = true;
         }
 
         public void StopPreview()
         {
+            Check(false);
+            _previewing = false;
         }
 
         public void Release()
         {
+            if (!_released)
+                Device.Current.Cameras.Remove(_cameraId);
+            _released = true;
+        }
+
+        void Check(bool preview)
+        {
+            if (_released)
+                throw new InvalidOperationException("Camera is being used after Camera.release() was called");
+            if (preview && !_previewing)
+                throw new InvalidOperationException("The preview is not running");
         }
 
         /// <summary>
@@ -71,6 +95,8 @@ namespace Android.Hardware
         /// </summary>
         public void TakePicture(IShutterCallback shutter, IPictureCallback raw, IPictureCallback jpeg)
         {
+            Check(true);
+            _previewing = false;
             Device.Current.WorkStarted();
             shutter?.OnShutter();
             using (var bitmap = _cameraId == 0 ? new SKBitmap(1280, 960) : new SKBitmap(960, 1280))

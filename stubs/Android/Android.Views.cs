@@ -144,6 +144,8 @@ namespace Android.Views
         void SetType(SurfaceType type);
 
         void AddCallback(ISurfaceHolderCallback callback);
+
+        void RemoveCallback(ISurfaceHolderCallback callback);
     }
 
     public interface ISurfaceHolderCallback

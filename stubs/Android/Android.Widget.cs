@@ -181,6 +181,14 @@ namespace Android.Widget
             DayOfMonth = dayOfMonth;
         }
 
+        public event EventHandler DateChanged;
+
+        internal void SetByUser(int year, int month, int dayOfMonth)
+        {
+            UpdateDate(year, month, dayOfMonth);
+            DateChanged?.Invoke(this, EventArgs.Empty);
+        }
+
         internal override string State
         {
             get { return $"{Year:0000}-{Month + 1:00}-{DayOfMonth:00}"; }
@@ -244,6 +252,11 @@ namespace Android.Widget
             public void AddCallback(ISurfaceHolderCallback callback)
             {
                 _waiting.Add(callback);
+            }
+
+            public void RemoveCallback(ISurfaceHolderCallback callback)
+            {
+                _waiting.Remove(callback);
             }
 
             internal void Created(int width, int height)

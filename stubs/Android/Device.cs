@@ -30,6 +30,8 @@ namespace Android.App
         readonly int _uiThread = Environment.CurrentManagedThreadId;
         int _work;
 
+        internal readonly HashSet<int> Cameras = new HashSet<int>();
+
         public static Device Current { get; private set; }
 
         public string LastToast { get; private set; }
@@ -155,8 +157,7 @@ namespace Android.App
                 case "date":
                     var datePicker = (DatePicker)Target(words, 1);
                     var date = DateTime.ParseExact(words[0], "yyyy-MM-dd", null);
-                    datePicker.UpdateDate(date.Year, date.Month - 1, date.Day);
-                    datePicker.PerformClick();
+                    datePicker.SetByUser(date.Year, date.Month - 1, date.Day);
                     break;
                 case "time":
                     var timePicker = (TimePicker)Target(words, 1);

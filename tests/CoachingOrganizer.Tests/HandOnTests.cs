@@ -17,7 +17,8 @@ namespace CoachingOrganizer.Tests
         public void DeleteRemovesTheTraceShownAtThePickedGalleryPosition()
         {
             var phone = ToolScreenTests.OnToolScreen(1);
-            phone.Run("tap emotionsExpandableListView 0.0", "tap saveEmotionTraceButton", "tap emotionsExpandableListView 3.0", "tap saveEmotionTraceButton");
+            phone.Run("tap emotionsExpandableListView 0.0", "tab emotionsPackDetailsTabHost 1", "tap saveEmotionTraceButton",
+                "tab emotionsPackDetailsTabHost 0", "tap emotionsExpandableListView 3.0", "tab emotionsPackDetailsTabHost 1", "tap saveEmotionTraceButton");
             phone.Run("tab emotionsPackDetailsTabHost 2", "pick emotionsPackGallery 0", "tap deleteEmotionTraceItemButton");
             Assert.Contains("Gallery emotionsPackGallery selected -1, 0 rows", phone.Screen);
             Assert.Contains("Gallery emotionsPackGallery selected -1, 1 rows", phone.Run("tap emotionsExpandableListView 0.0"));

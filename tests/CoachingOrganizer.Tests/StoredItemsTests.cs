@@ -46,7 +46,7 @@ namespace CoachingOrganizer.Tests
             Assert.Equal(1, phone.Count("NameSuggestionTextView \"Salary\""));
             Assert.Contains("TextView incomesTextView \"700\"", phone.Run("tab moneyCalculationDetailsTabHost 2"));
 
-            phone.Run("back", "pick toolsSpinner 1", "tap addToolButton", "tap toolsListView 1", "tap emotionsExpandableListView 0.0", "tap saveEmotionTraceButton");
+            phone.Run("back", "pick toolsSpinner 1", "tap addToolButton", "tap toolsListView 1", "tap emotionsExpandableListView 0.0", "tab emotionsPackDetailsTabHost 1", "tap saveEmotionTraceButton");
             phone.Run("back", "tap toolsListView 1", "back", "tap toolsListView 1", "tap emotionsExpandableListView 0.0", "tab emotionsPackDetailsTabHost 2");
             Assert.Contains("Gallery emotionsPackGallery selected -1, 1 rows", phone.Screen);
 

@@ -3,6 +3,7 @@ using System.IO;
 using System.Linq;
 using CoachingOrganizer.Database.DataAccessLayer;
 using CoachingOrganizer.Database.DataAccessLayer.Tools.EmotionsPack;
+using Android.Widget;
 using SkiaSharp;
 using Xunit;
 
@@ -57,6 +58,12 @@ namespace CoachingOrganizer.Tests
             Assert.Equal(2, phone.Count("EditText moodValueEditText \"") - phone.Count("EditText moodValueEditText \"\""));
             Assert.Contains("[9] LinearLayout\n            TextView moodTime \"09:00:00\"\n            EditText moodValueEditText \"1\"", phone.Screen);
             Assert.Contains("[14] LinearLayout\n            TextView moodTime \"14:00:00\"\n            EditText moodValueEditText \"-2\"", phone.Screen);
+
+            // A closed screen no longer follows the day picked on the next one
+            var closed = phone.Device.Screen;
+            var closedValues = closed.FindViewById<ListView>(Resource.Id.MoodValuesListView).Adapter;
+            phone.Run("back", "tap toolsListView 0", "pick MoodDaysSpinner 3");
+            Assert.Same(closedValues, closed.FindViewById<ListView>(Resource.Id.MoodValuesListView).Adapter);
         }
 
         [Fact]
@@ -86,6 +93,10 @@ namespace CoachingOrganizer.Tests
             Assert.Equal(2, phone.Count("ImageView TraceImageView bitmap 320x240"));
             phone.Run("pick emotionsPackGallery 1", "tap deleteEmotionTraceItemButton");
             Assert.Contains("Gallery emotionsPackGallery selected 0, 1 rows", phone.Screen);
+
+            // Opened again on the same device, the screen holds the camera, and the camera picked, alone
+            phone.Run("back", "tap toolsListView 0", "tab emotionsPackDetailsTabHost 1", "pick camerasSpinner 1", "tap saveEmotionTraceButton", "tab emotionsPackDetailsTabHost 2");
+            Assert.Contains("ImageView TraceImageView bitmap 240x320", phone.Screen);
         }
 
         [Fact]
@@ -100,7 +111,10 @@ namespace CoachingOrganizer.Tests
                 "date occasionalIncomesListView 0 OccasionalMoneyFlowItemListItemDatePicker " + DateTime.Today.AddDays(2).ToString("yyyy-MM-dd"),
                 "time occasionalIncomesListView 0 OccasionalMoneyFlowItemListItemTimePicker 14:30",
                 "tab moneyCalculationDetailsTabHost 1", "type occasionalSpentsItemNameTextView Food", "tap addOccasionalSpentButton",
-                "tap occasionalSpentsListView 0 OccasionalMoneyFlowItemForSpentsListItemRemoveButton", "tab spentsTabHost 1",
+                "tap occasionalSpentsListView 0 OccasionalMoneyFlowItemForSpentsListItemRemoveButton",
+                "type occasionalSpentsItemNameTextView Taxi", "tap addOccasionalSpentButton", "type occasionalSpentsListView 0 OccasionalMoneyFlowItemListItemAmountEditText 20",
+                "date occasionalSpentsListView 0 OccasionalMoneyFlowItemForSpentsListItemDatePicker " + DateTime.Today.AddDays(2).ToString("yyyy-MM-dd"),
+                "time occasionalSpentsListView 0 OccasionalMoneyFlowItemForSpentsListItemTimePicker 09:00", "tab spentsTabHost 1",
                 "type stableSpentsItemNameTextView Rent", "tap addStableSpentButton", "type stableSpentsListView 0 amountEditText 3900");
             Assert.Contains("ListView stableSpentsListView 1 rows", phone.Screen);
 
@@ -116,13 +130,18 @@ namespace CoachingOrganizer.Tests
             Assert.Contains("\"Gift\"\n          TextView PeriodGroupReportForIncomesListItemAmountTextView \"50.00\"", phone.Screen);
             Assert.Contains("\"Rent\"\n          TextView PeriodGroupReportForSpentsListItemAmountTextView \"910.00\"", phone.Screen);
             Assert.Contains("TextView incomesTextView \"850\"", phone.Screen);
-            Assert.Contains("TextView spentsTextView \"910\"", phone.Screen);
-            Assert.Contains("TextView profitTextView \"-60\" color=#FFDD0000", phone.Screen);
+            Assert.Contains("TextView spentsTextView \"930\"", phone.Screen);
+            Assert.Contains("TextView profitTextView \"-80\" color=#FFDD0000", phone.Screen);
 
             phone.Run("pick reportPeriodSizeSpinner 0", "pick reportPeriodSpinner 2");
             Assert.Contains("Spinner reportPeriodSpinner selected 2, 7 rows", phone.Screen);
             Assert.Contains("TextView incomesTextView \"164.29\"", phone.Screen);
-            Assert.Contains("TextView profitTextView \"34.29\" color=#FF00AA00", phone.Screen);
+            Assert.Contains("TextView profitTextView \"14.29\" color=#FF00AA00", phone.Screen);
+
+            // A closed screen no longer shows the report picked on the next one
+            var closed = phone.Device.Screen;
+            phone.Run("back", "tap toolsListView 0", "tab moneyCalculationDetailsTabHost 2");
+            Assert.Equal("164.29", closed.FindViewById<TextView>(Resource.Id.incomesTextView).Text);
         }
     }
 }

@@ -20,9 +20,13 @@ namespace CoachingOrganizer.Adapters
             _model = model;
             _model.PeriodsCollectionChanged += Model_PeriodsCollectionChanged;
 
-            // Each period's goals are loaded, as its own screen may not have been opened yet
+            // Each period's goals are loaded, as its own screen may not have been opened yet, and
+            // the list follows their changes, as it does for periods added later
             foreach(var p in _model.Periods)
+            {
                 p.PopulateGoals();
+                p.GoalsCollectionChanged += Period_GoalsCollectionChanged;
+            }
         }
 
         #region implemented abstract members of BaseExpandableListAdapter
@@ -98,9 +102,6 @@ namespace CoachingOrganizer.Adapters
         void Model_PeriodsCollectionChanged (object sender, NotifyCollectionChangedEventArgs e)
         {
             NotifyDataSetChanged();
-            // Goal handlers are attached only to periods added after construction, so periods
-            // already present when the adapter was built do not refresh the list when their goals
-            // change.
             switch(e.Action)
             {
                 case NotifyCollectionChangedAction.Add:

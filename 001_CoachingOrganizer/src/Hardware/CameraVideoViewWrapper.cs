@@ -70,7 +70,6 @@ namespace CoachingOrganizer.Hardware
             // held fails.
             ReleaseCurrentCameraResources();
             var camera = Camera.Open(_currentCameraIndex);
-            camera.AutoFocus(null);
             _currentLoop = new CallbackLoop(camera);
             _videoView.Holder.SetType(SurfaceType.PushBuffers);
             _videoView.Holder.AddCallback(_currentLoop);
@@ -79,8 +78,13 @@ namespace CoachingOrganizer.Hardware
 
         private void ReleaseCurrentCameraResources()
         {
+            // The released camera's callback leaves the surface, and no snapshot reaches it.
             if (_currentLoop != null)
+            {
+                _videoView.Holder.RemoveCallback(_currentLoop);
                 _currentLoop.Dispose();
+                _currentLoop = null;
+            }
         }
 
         private class CallbackLoop : Java.Lang.Object, ISurfaceHolderCallback
@@ -101,6 +105,8 @@ namespace CoachingOrganizer.Hardware
             {
                 _camera.SetPreviewDisplay(holder);
                 _camera.StartPreview();
+                // Focusing works only while the preview runs.
+                _camera.AutoFocus(null);
             }
 
             public void SurfaceCreated(ISurfaceHolder holder)
@@ -149,9 +155,14 @@ namespace CoachingOrganizer.Hardware
 
             public void OnPictureTaken(byte[] data, Camera camera)
             {
-                // Returning here never sets the wait handle, so the waiting task stays blocked.
+                // Taking a picture stops the preview; it runs again for the next picture.
+                camera.StartPreview();
+                // With no data the wait ends with no picture, so the callback is not invoked.
                 if (data == null)
+                {
+                    _waitPicture.Set();
                     return;
+                }
                 var options = new BitmapFactory.Options
                 {
                     InJustDecodeBounds = true

@@ -45,6 +45,19 @@ namespace CoachingOrganizer.Activities.Tools
             HookModel();
         }
 
+        protected override void OnDestroy()
+        {
+            base.OnDestroy();
+
+            // A closed screen releases its camera and no longer follows the tool's choices
+            if (_model != null)
+            {
+                _model.EmotionsTrace.SelectedCameraIndexChanged -= EmotionsTrace_SelectedCameraIndexChanged;
+                _model.SelectedEmotionChanged -= Model_SelectedEmotionChanged;
+                _cameraWrapper.Dispose();
+            }
+        }
+
         /// <summary>
         /// Wires every tab to the model. Setup must run before AddTab because this is a plain
         /// Activity, not a TabActivity.

@@ -38,6 +38,17 @@ namespace CoachingOrganizer.Activities.Tools
             HookModel();
         }
 
+        protected override void OnDestroy()
+        {
+            base.OnDestroy();
+
+            // A closed screen no longer fills the report totals
+            if (_model != null)
+            {
+                _model.Report.CurrentPeriodReportChanged -= Report_CurrentPeriodReportChanged;
+            }
+        }
+
         void HookModel()
         {
             if (_model == null)

@@ -48,6 +48,13 @@ namespace CoachingOrganizer.Activities.Tools
                 spinner.Adapter.Dispose();
             if(_lastChartBitmap != null)
                 _lastChartBitmap.Dispose();
+
+            // A closed screen no longer draws the tool's days
+            if(_model != null)
+            {
+                _model.ValuesCollectionChanged -= Model_ValuesCollectionChanged;
+                _model.SelectedDayChanged -= Model_SelectedDayChanged;
+            }
         }
 
         void HookModel()

@@ -99,7 +99,7 @@ namespace CoachingOrganizer.Adapters.Tools.MoneyCalculation
 			// DatePicker months are zero-based while DateTime months run 1 to 12: March is stored
 			// as 3 and shown as 2.
 			datePicker.UpdateDate(occasionalMoneyFlowItemModel.Time.Year, occasionalMoneyFlowItemModel.Time.Month - 1, occasionalMoneyFlowItemModel.Time.Day);
-			datePicker.Click += delegate
+			datePicker.DateChanged += delegate
 			{
 				// The picked date replaces Time with midnight, dropping the hour and minute set by
 				// the TimePicker.

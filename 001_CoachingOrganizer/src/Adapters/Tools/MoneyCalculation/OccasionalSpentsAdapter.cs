@@ -99,7 +99,7 @@ namespace CoachingOrganizer.Adapters.Tools.MoneyCalculation
 			// DatePicker months are zero-based, DateTime months one-based, hence the minus one
 			// here and plus one below.
 			datePicker.UpdateDate(occasionalMoneyFlowItemModel.Time.Year, occasionalMoneyFlowItemModel.Time.Month - 1, occasionalMoneyFlowItemModel.Time.Day);
-			datePicker.Click += delegate
+			datePicker.DateChanged += delegate
 			{
 				// Setting the date resets the time of day to midnight.
 				occasionalMoneyFlowItemModel.Time = new DateTime(datePicker.Year, datePicker.Month + 1, datePicker.DayOfMonth);
