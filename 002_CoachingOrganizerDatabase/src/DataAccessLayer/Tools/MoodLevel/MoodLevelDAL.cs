@@ -121,10 +121,11 @@ namespace CoachingOrganizer.Database.DataAccessLayer.Tools.MoodLevel
 
 
 		/// <summary>
-		/// Appends without clearing, so repeated calls duplicate values.
+		/// Replaces the readings held with the stored ones.
 		/// </summary>
 		public void LoadValues()
 		{
+			_values.Clear();
 			foreach(var moodValueDa in _dbManager.Context.Table<MoodValueDA>().Where(g => g.MoodLevelId == _da.Id).ToArray())
 			{
 				var moodValue = new MoodValueDAL(_dbManager);
