@@ -90,14 +90,14 @@ namespace CoachingOrganizer.Adapters
     
         private void HookMoodLevelModelToView(View view, MoodLevelModel moodLevelModel)
         {
-            var updateButton = view.FindViewById<Button>(2131165279);
+            var updateButton = view.FindViewById<Button>(Resource.Id.saveMoodChartButton);
             updateButton.Click += (sender, e) =>
             {
                 moodLevelModel.UpdateDAL();
                 moodLevelModel.SaveToDAL();
             };
     
-            var removeButton = view.FindViewById<Button>(2131165280);
+            var removeButton = view.FindViewById<Button>(Resource.Id.removeMoodChartButton);
             removeButton.Click += (sender, e) =>
             {
                 _model.RemoveTool(moodLevelModel);
@@ -136,7 +136,7 @@ namespace CoachingOrganizer.Adapters
                 moneyCalculationModel.FinishDate = new DateTime(finishDatePicker.Year, finishDatePicker.Month + 1, finishDatePicker.DayOfMonth);
             };
 
-            var updateButton = view.FindViewById<Button>(2131165260);
+            var updateButton = view.FindViewById<Button>(Resource.Id.saveButton);
             updateButton.Click += (sender, e) =>
             {
                 // Picker values are copied into the model, then into the DAL, then saved, and this
@@ -147,7 +147,7 @@ namespace CoachingOrganizer.Adapters
                 moneyCalculationModel.SaveToDAL();
             };
     
-            var removeButton = view.FindViewById<Button>(2131165261);
+            var removeButton = view.FindViewById<Button>(Resource.Id.removeButton);
             removeButton.Click += (sender, e) =>
             {
                 _model.RemoveTool(moneyCalculationModel);
