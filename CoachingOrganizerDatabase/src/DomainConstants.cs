@@ -7,26 +7,26 @@ namespace CoachingOrganizer.Database
 	/// </summary>
 	public static class DomainConstants
 	{
-		public const string EMOTION_S = "Surprise";
+		public const string EMOTION_SURPRISE = "Surprise";
 
-		public const string EMOTION_F = "Fear";
+		public const string EMOTION_FEAR = "Fear";
 
-		public const string EMOTION_D = "Disgust";
+		public const string EMOTION_DISGUST = "Disgust";
 
-		public const string EMOTION_Sd = "Sadness";
+		public const string EMOTION_SADNESS = "Sadness";
 
-		public const string EMOTION_An = "Anger";
+		public const string EMOTION_ANGER = "Anger";
 
-		public const string EMOTION_J = "Joy";
+		public const string EMOTION_JOY = "Joy";
 
 		public static readonly Dictionary<string, string> EmotionsNamesToValues = new Dictionary<string, string>
 		{
-			{ EMOTION_S, EMOTION_S },
-			{ EMOTION_F, EMOTION_F },
-			{ EMOTION_D, EMOTION_D },
-			{ EMOTION_Sd, EMOTION_Sd },
-			{ EMOTION_An, EMOTION_An },
-			{ EMOTION_J, EMOTION_J }
+			{ EMOTION_SURPRISE, EMOTION_SURPRISE },
+			{ EMOTION_FEAR, EMOTION_FEAR },
+			{ EMOTION_DISGUST, EMOTION_DISGUST },
+			{ EMOTION_SADNESS, EMOTION_SADNESS },
+			{ EMOTION_ANGER, EMOTION_ANGER },
+			{ EMOTION_JOY, EMOTION_JOY }
 		};
 	}
 }

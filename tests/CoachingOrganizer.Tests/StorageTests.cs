@@ -36,7 +36,7 @@ namespace CoachingOrganizer.Tests
             var pack = goal.CreateNewEmotionsPack();
             pack.Name = "Week one";
             goal.AddTool(pack);
-            var trace = pack.CreateNewEmotionTraceItem(DomainConstants.EMOTION_F);
+            var trace = pack.CreateNewEmotionTraceItem(DomainConstants.EMOTION_FEAR);
             trace.TraceItemName = "Dog";
             trace.TracePicture = new byte[] { 1, 2, 3 };
             pack.AddEmotionTraceItem(trace);

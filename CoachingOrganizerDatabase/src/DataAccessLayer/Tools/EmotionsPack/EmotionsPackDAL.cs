@@ -108,27 +108,27 @@ namespace CoachingOrganizer.Database.DataAccessLayer.Tools.EmotionsPack
 		{
 			switch(emotionTraceItem.EmotionName)
 			{
-				case DomainConstants.EMOTION_S:
+				case DomainConstants.EMOTION_SURPRISE:
 					_surpriseTraceItems.Add(emotionTraceItem);
 					break;
 
-				case DomainConstants.EMOTION_F:
+				case DomainConstants.EMOTION_FEAR:
 					_fearTraceItems.Add(emotionTraceItem);
 					break;
 
-				case DomainConstants.EMOTION_D:
+				case DomainConstants.EMOTION_DISGUST:
 					_disgustTraceItems.Add(emotionTraceItem);
 					break;
 
-				case DomainConstants.EMOTION_Sd:
+				case DomainConstants.EMOTION_SADNESS:
 					_sadnessTraceItems.Add(emotionTraceItem);
 					break;
 
-				case DomainConstants.EMOTION_An:
+				case DomainConstants.EMOTION_ANGER:
 					_angerTraceItems.Add(emotionTraceItem);
 					break;
 
-				case DomainConstants.EMOTION_J:
+				case DomainConstants.EMOTION_JOY:
 					_joyTraceItems.Add(emotionTraceItem);
 					break;
 
@@ -162,27 +162,27 @@ namespace CoachingOrganizer.Database.DataAccessLayer.Tools.EmotionsPack
 
 				switch(emotionName)
 				{
-					case DomainConstants.EMOTION_S:
+					case DomainConstants.EMOTION_SURPRISE:
 						_surpriseTraceItems.Add(emotionTraceItem);
 						break;
 
-					case DomainConstants.EMOTION_F:
+					case DomainConstants.EMOTION_FEAR:
 						_fearTraceItems.Add(emotionTraceItem);
 						break;
 
-					case DomainConstants.EMOTION_D:
+					case DomainConstants.EMOTION_DISGUST:
 						_disgustTraceItems.Add(emotionTraceItem);
 						break;
 
-					case DomainConstants.EMOTION_Sd:
+					case DomainConstants.EMOTION_SADNESS:
 						_sadnessTraceItems.Add(emotionTraceItem);
 						break;
 
-					case DomainConstants.EMOTION_An:
+					case DomainConstants.EMOTION_ANGER:
 						_angerTraceItems.Add(emotionTraceItem);
 						break;
 
-					case DomainConstants.EMOTION_J:
+					case DomainConstants.EMOTION_JOY:
 						_joyTraceItems.Add(emotionTraceItem);
 						break;
 
