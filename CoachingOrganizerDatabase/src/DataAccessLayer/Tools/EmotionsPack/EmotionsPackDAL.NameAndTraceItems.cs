@@ -26,13 +26,13 @@ namespace CoachingOrganizer.Database.DataAccessLayer.Tools.EmotionsPack
         public void LoadEmotionTraceItems()
         {
             _emotionTraceItems.Clear();
-            foreach (EmotionTraceItemDA valueDa
+            foreach (EmotionTraceItemDA emotionTraceItemDa
                      in _dbManager.Context.Table<EmotionTraceItemDA>().Where(g => g.EmotionsPackId == _da.Id).ToArray())
             {
-                var valueDal = new EmotionTraceItemDAL(valueDa.EmotionName, _dbManager);
-                valueDal.Load(valueDa);
+                var emotionTraceItem = new EmotionTraceItemDAL(emotionTraceItemDa.EmotionName, _dbManager);
+                emotionTraceItem.Load(emotionTraceItemDa);
 
-                _emotionTraceItems.Add(valueDal);
+                _emotionTraceItems.Add(emotionTraceItem);
             }
         }
     }

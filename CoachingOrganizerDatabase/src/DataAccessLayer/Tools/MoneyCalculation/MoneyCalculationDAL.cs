@@ -139,18 +139,18 @@ namespace CoachingOrganizer.Database.DataAccessLayer.Tools.MoneyCalculation
 			_stableItems.Clear();
 			_occasionalItems.Clear();
 
-			foreach(var moodLevelDa in _dbManager.Context.Table<StableMoneyFlowItemDA>().Where(g => g.MoneyCalculationId == _da.Id).ToArray())
+			foreach(var stableItemDa in _dbManager.Context.Table<StableMoneyFlowItemDA>().Where(g => g.MoneyCalculationId == _da.Id).ToArray())
 			{
-				var moodLevel = new StableMoneyFlowItemDAL(_dbManager);
-				moodLevel.Load(moodLevelDa);
-				_stableItems.Add(moodLevel);
+				var stableItem = new StableMoneyFlowItemDAL(_dbManager);
+				stableItem.Load(stableItemDa);
+				_stableItems.Add(stableItem);
 			}
 
-			foreach(var moodValueDa in _dbManager.Context.Table<OccasionalMoneyFlowItemDA>().Where(g => g.MoneyCalculationId == _da.Id).ToArray())
+			foreach(var occasionalItemDa in _dbManager.Context.Table<OccasionalMoneyFlowItemDA>().Where(g => g.MoneyCalculationId == _da.Id).ToArray())
 			{
-				var moodValue = new OccasionalMoneyFlowItemDAL(_dbManager);
-				moodValue.Load(moodValueDa);
-				_occasionalItems.Add(moodValue);
+				var occasionalItem = new OccasionalMoneyFlowItemDAL(_dbManager);
+				occasionalItem.Load(occasionalItemDa);
+				_occasionalItems.Add(occasionalItem);
 			}
 		}
 
