@@ -187,9 +187,9 @@ namespace CoachingOrganizer.Activities.Tools
             // toast.
             if (selectedEmotion == null)
             {
-                using (var emotionMissingTost = Toast.MakeText(ApplicationContext, Resource.String.StringNoSelectedEmotionToSave, ToastLength.Short))
+                using (var emotionMissingToast = Toast.MakeText(ApplicationContext, Resource.String.StringNoSelectedEmotionToSave, ToastLength.Short))
                 {
-                    emotionMissingTost.Show();
+                    emotionMissingToast.Show();
                     return;
                 }
             }
@@ -224,9 +224,9 @@ namespace CoachingOrganizer.Activities.Tools
         /// </summary>
         void CameraWrapper_SnapshotFailed(object sender, EventArgs e)
         {
-            using (var emotionMissingTost = Toast.MakeText(ApplicationContext, Resource.String.StringCannotSnapshotCamera, ToastLength.Short))
+            using (var snapshotFailedToast = Toast.MakeText(ApplicationContext, Resource.String.StringCannotSnapshotCamera, ToastLength.Short))
             {
-                emotionMissingTost.Show();
+                snapshotFailedToast.Show();
             }
         }
     }

@@ -185,8 +185,8 @@ namespace CoachingOrganizer.Activities.Tools
                 occasionalIncomesItemNameTextView.Adapter =
                     new MoneyFlowItemNameSuggestionsAdapter(this, _model.Incomes, false);
 
-                var addOccasionalIcomeButton = FindViewById<Button>(Resource.Id.addOccasionalIncomeButton);
-                addOccasionalIcomeButton.Click += (object sender, EventArgs e) =>
+                var addOccasionalIncomeButton = FindViewById<Button>(Resource.Id.addOccasionalIncomeButton);
+                addOccasionalIncomeButton.Click += (object sender, EventArgs e) =>
                 {
                     _model.AddNewOccasionalIncome(occasionalIncomesItemNameTextView.Text);
                 };

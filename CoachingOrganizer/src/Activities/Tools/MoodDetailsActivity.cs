@@ -167,12 +167,12 @@ namespace CoachingOrganizer.Activities.Tools
             float heightMultiplier = moodCanvas.Height / 10.0f;
             float halfHeight = moodCanvas.Height / 2.0f;
 
-            var p = new Paint{ Color = Android.Graphics.Color.Red };
+            var linePaint = new Paint{ Color = Android.Graphics.Color.Red };
 
             int i = 0;
             for(float x = 0; x < moodCanvas.Width && i < moodValues.Length - 1; i++, x += dx)
             {
-                moodCanvas.DrawLine(x, halfHeight - (float)moodValues[i].Value * heightMultiplier, x + dx, halfHeight - (float)moodValues[i+1].Value * heightMultiplier, p);
+                moodCanvas.DrawLine(x, halfHeight - (float)moodValues[i].Value * heightMultiplier, x + dx, halfHeight - (float)moodValues[i+1].Value * heightMultiplier, linePaint);
             }
 
             moodChartImageView.SetImageBitmap(chartBitmap);

@@ -24,7 +24,7 @@ namespace CoachingOrganizer.Adapters.Tools.MoneyCalculation
 	{
 		private readonly Activity _context;
 		private readonly MoneyFlowModel _model;
-		private readonly Lazy<MoneyFlowItemNameSuggestionsFilter> _fitler;
+		private readonly Lazy<MoneyFlowItemNameSuggestionsFilter> _filter;
 		private readonly bool _forStableItems;
 
 		private List<MoneyFlowItemNameSuggestionModel> _items;
@@ -49,7 +49,7 @@ namespace CoachingOrganizer.Adapters.Tools.MoneyCalculation
 			_model = model;
 			// The filter is created on first use, holding this adapter so its results can be
 			// published back here.
-			_fitler = new Lazy<MoneyFlowItemNameSuggestionsFilter>(() => new MoneyFlowItemNameSuggestionsFilter(this));
+			_filter = new Lazy<MoneyFlowItemNameSuggestionsFilter>(() => new MoneyFlowItemNameSuggestionsFilter(this));
 
 			_items = forStableItems
 				? model.EnumerateStableItemsNameSuggestions().ToList()
@@ -62,7 +62,7 @@ namespace CoachingOrganizer.Adapters.Tools.MoneyCalculation
 
 		public Filter Filter
 		{
-			get { return _fitler.Value; }
+			get { return _filter.Value; }
 		}
 
 		/// <summary>

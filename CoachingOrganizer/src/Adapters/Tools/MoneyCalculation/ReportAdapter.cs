@@ -86,9 +86,9 @@ namespace CoachingOrganizer.Adapters.Tools.MoneyCalculation
 		/// </summary>
 		private void UpdateItems()
 		{
-			var model = _model.Report.CurrentPeriodReport;
-			if (model != null)
-				_items = model.EnumerateIncomesGroups().Union(model.EnumerateSpentsGroups()).ToList();
+			var currentPeriodReport = _model.Report.CurrentPeriodReport;
+			if (currentPeriodReport != null)
+				_items = currentPeriodReport.EnumerateIncomesGroups().Union(currentPeriodReport.EnumerateSpentsGroups()).ToList();
 		}
 
 		private void Report_CurrentPeriodReportChanged(object sender, EventArgs e)

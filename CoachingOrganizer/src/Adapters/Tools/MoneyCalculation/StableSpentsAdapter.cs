@@ -72,8 +72,8 @@ namespace CoachingOrganizer.Adapters.Tools.MoneyCalculation
                     stableMoneyFlowItemModel.SaveToDAL();
                 }
             };
-            var trashButton = view.FindViewById<Button>(Resource.Id.deleteButton);
-            trashButton.Click += (sender, e) => _model.Spents.RemoveStableMoneyFlowItem(stableMoneyFlowItemModel);
+            var deleteButton = view.FindViewById<Button>(Resource.Id.deleteButton);
+            deleteButton.Click += (sender, e) => _model.Spents.RemoveStableMoneyFlowItem(stableMoneyFlowItemModel);
             var periodSpinner = view.FindViewById<Spinner>(Resource.Id.periodSpinner);
             // Position 0 is 7 days, 1 a month, 2 is 365 days; other periods keep the default
             // selection.

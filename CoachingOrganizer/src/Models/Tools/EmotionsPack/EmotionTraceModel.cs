@@ -55,18 +55,18 @@ namespace CoachingOrganizer.Models.Tools.EmotionsPack
             {
                 case NotifyCollectionChangedAction.Add:
                     // ToArray materialises the matches before _traceItems is changed.
-                    foreach (var emotionTrace in e.NewItems.OfType<EmotionTraceItemModel>().
+                    foreach (var emotionTraceItem in e.NewItems.OfType<EmotionTraceItemModel>().
                         Where(i=>i.EmotionName == _emotionName).ToArray())
                     {
-                        _traceItems.Add(emotionTrace);
+                        _traceItems.Add(emotionTraceItem);
                     }
                     break;
 
                 case NotifyCollectionChangedAction.Remove:
-                    foreach (var emotionTrace in e.OldItems.OfType<EmotionTraceItemModel>().
+                    foreach (var emotionTraceItem in e.OldItems.OfType<EmotionTraceItemModel>().
                         Where(i => i.EmotionName == _emotionName).ToArray())
                     {
-                        _traceItems.Remove(emotionTrace);
+                        _traceItems.Remove(emotionTraceItem);
                     }
                     break;
                 

@@ -143,16 +143,16 @@ namespace CoachingOrganizer.Models.Tools.EmotionsPack
         /// </summary>
         public void AddNewTraceItem(EmotionTraceModel traceModel, string name, byte[] picture )
         {
-            var emotionTrace = _dal.CreateNewEmotionTraceItem(traceModel.EmotionName);
-            var emotionTraceModel = new EmotionTraceItemModel(traceModel, emotionTrace, false) { TraceItemName = name, TracePicture = picture };
-            emotionTrace.TraceItemName = name;
-            emotionTrace.TracePicture = picture;
+            var emotionTraceItemDal = _dal.CreateNewEmotionTraceItem(traceModel.EmotionName);
+            var emotionTraceItemModel = new EmotionTraceItemModel(traceModel, emotionTraceItemDal, false) { TraceItemName = name, TracePicture = picture };
+            emotionTraceItemDal.TraceItemName = name;
+            emotionTraceItemDal.TracePicture = picture;
             // The record is attached and listed before Save, so observers are notified even if
             // saving fails.
-            _dal.AddEmotionTraceItem(emotionTrace);
-            _emotionTraceItems.Add(emotionTraceModel);
+            _dal.AddEmotionTraceItem(emotionTraceItemDal);
+            _emotionTraceItems.Add(emotionTraceItemModel);
 
-            emotionTrace.Save();
+            emotionTraceItemDal.Save();
         }
 
         public void RemoveEmotionTraceItem(EmotionTraceItemModel emotionTraceItemModel)

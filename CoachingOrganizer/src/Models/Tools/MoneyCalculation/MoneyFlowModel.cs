@@ -122,19 +122,19 @@ namespace CoachingOrganizer.Models.Tools.MoneyCalculation
             _occasionalItems.Clear();
 
             foreach (
-                var daL in
+                var itemDal in
                     _dal.StableItems.Where(i => i.Sign == Sign)
                         .ToArray())
             {
-                StableItems.Add(new StableMoneyFlowItemModel(daL, this, isLoadMode: true));
+                StableItems.Add(new StableMoneyFlowItemModel(itemDal, this, isLoadMode: true));
             }
 
             foreach (
-                var daL in
+                var itemDal in
                     _dal.OccasionalItems.Where(i => i.Sign == Sign)
                         .ToArray())
             {
-                _occasionalItems.Add(new OccasionalMoneyFlowItemModel(daL, this, isLoadMode: true));
+                _occasionalItems.Add(new OccasionalMoneyFlowItemModel(itemDal, this, isLoadMode: true));
             }
         }
 
