@@ -138,7 +138,6 @@ namespace CoachingOrganizer.Activities.Tools
             }
 
             // Stable Incomes
-            var addStableIncomeLinearLayout = FindViewById<LinearLayout>(Resource.Id.setIncomesDetailsGridLayout);
             {
                 var stableIncomesListView =
                     FindViewById<ListView>(Resource.Id.stableIncomesListView);
@@ -219,7 +218,6 @@ namespace CoachingOrganizer.Activities.Tools
             }
 
             // Stable Spents
-            var addStableSpentLinearLayout = FindViewById<LinearLayout>(Resource.Id.spentsUnsetIncomesDetailsGridLayout);
             {
                 var stableSpentsListView =
                     FindViewById<ListView>(Resource.Id.stableSpentsListView);
@@ -345,10 +343,10 @@ namespace CoachingOrganizer.Activities.Tools
             var currentPeriodReport = _model.Report.CurrentPeriodReport;
 
             decimal? totalIncome =
-                    currentPeriodReport == null ? (decimal?)null : currentPeriodReport.GetTotalIncomes();
+                    currentPeriodReport == null ? null : currentPeriodReport.GetTotalIncomes();
 
             decimal? totalSpent =
-                    currentPeriodReport == null ? (decimal?)null : currentPeriodReport.GetTotalSpents();
+                    currentPeriodReport == null ? null : currentPeriodReport.GetTotalSpents();
 
             var incomesTextView = FindViewById<TextView>(Resource.Id.incomesTextView);
             var spentsTextView = FindViewById<TextView>(Resource.Id.spentsTextView);

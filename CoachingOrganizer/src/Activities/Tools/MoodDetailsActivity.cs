@@ -128,7 +128,6 @@ namespace CoachingOrganizer.Activities.Tools
             moodValuesListView.Adapter = new MoodValuesAdapter(activity, moodDayCacheModel);
 
             var moodChartImageView = activity.FindViewById<ImageView>(Resource.Id.MoodChartImageView);
-            var moodChartLinearLayout = activity.FindViewById<LinearLayout>(Resource.Id.MoodChartTab);
             var moodLevelTabsLinearLayout = FindViewById<LinearLayout>(Resource.Id.MoodLevelTabsLinearLayout);
 
             if(_model.SelectedDay != null)
@@ -163,7 +162,7 @@ namespace CoachingOrganizer.Activities.Tools
 
             // With no values dx is infinite and the loop never runs; with one value there is no
             // segment to draw. For 4 values on 400 px, dx is 100 and three segments are drawn.
-            float dx = (float)((float)moodCanvas.Width / (float)moodValues.Length);
+            float dx = (float)moodCanvas.Width / moodValues.Length;
             float heightMultiplier = moodCanvas.Height / 10.0f;
             float halfHeight = moodCanvas.Height / 2.0f;
 

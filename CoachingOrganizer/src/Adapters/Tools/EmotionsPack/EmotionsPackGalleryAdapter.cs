@@ -67,7 +67,6 @@ namespace CoachingOrganizer.Adapters.Tools.EmotionsPack
 
         void HookModelToView(View view, EmotionTraceItemModel emotionTraceItemModel)
         {
-            var traceImageView = view.FindViewById<ImageView> (Resource.Id.TraceImageView);
             // Every view other than the one being bound is evicted, so at most one decoded bitmap
             // stays cached.
             ClearCache(view);

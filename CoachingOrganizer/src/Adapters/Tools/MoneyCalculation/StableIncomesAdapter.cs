@@ -48,8 +48,7 @@ namespace CoachingOrganizer.Adapters.Tools.MoneyCalculation
             // A fresh row is inflated on every call and convertView is ignored, so handlers
             // attached below never pile up on a recycled row.
             View view = _context.LayoutInflater.Inflate(Resource.Layout.StableMoneyFlowIItem, parent, false);
-            var stableMoneyFlowIItemModel = _items[position];
-            HookModelToView(view, stableMoneyFlowIItemModel);
+            HookModelToView(view, _items[position]);
             return view;
         }
 

@@ -46,8 +46,7 @@ namespace CoachingOrganizer.Adapters.Tools.MoneyCalculation
             // A new row is inflated per call and convertView is ignored, so event handlers are
             // never attached twice to one view.
             View view = _context.LayoutInflater.Inflate(Resource.Layout.StableMoneyFlowItem, parent, false);
-            var stableMoneyFlowIItemModel = _items[position];
-            HookModelToView(view, stableMoneyFlowIItemModel);
+            HookModelToView(view, _items[position]);
             return view;
         }
 

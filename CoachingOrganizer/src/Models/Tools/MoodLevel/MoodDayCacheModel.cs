@@ -37,7 +37,7 @@ namespace CoachingOrganizer.Models.Tools.MoodLevel
                 _values.Add(new MoodValueCacheModel
                 {
                     Time = time,
-                    Value = _storedValues.TryGetValue(time, out stored) ? stored.Value : (double?)null
+                    Value = _storedValues.TryGetValue(time, out stored) ? stored.Value : null
                 });
             }
         }
