@@ -194,14 +194,14 @@ namespace CoachingOrganizer.Activities.Tools
                 }
             }
 
-            var emotionTraceItemNameTextView = FindViewById<EditText>(Resource.Id.emotionTraceItemNameEditText);
-            string traceItemName = emotionTraceItemNameTextView.Text;
+            var emotionTraceItemNameEditText = FindViewById<EditText>(Resource.Id.emotionTraceItemNameEditText);
+            string traceItemName = emotionTraceItemNameEditText.Text;
             
             // A blank name defaults to the next ordinal. For example, an emotion with 3 items
             // gives "4", and that value is written back into the box.
             if(string.IsNullOrWhiteSpace(traceItemName))
             {
-                emotionTraceItemNameTextView.Text = traceItemName = 
+                emotionTraceItemNameEditText.Text = traceItemName = 
                     (selectedEmotion.TraceItems.Count() + 1).ToString();
             }
 
